@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace downloader {
+    public class InstallablePackage : InstallableElement
+    {
+        public string to;
+        public List<InstallableElement> Elements = new List<InstallableElement>();
+        public Action pst;
+
+        public override IEnumerable<InstallableElement> Install()
+        {
+            var Result = new InstallableElementEnumerator();
+            Result.bf = this;
+            return Result;
+        }
+    }
+}
