@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace downloader {
     public partial class InstallableElementEnumerator
     {
-        internal InstallablePackage bf;
-        private int bg;
-        private InstallableElement bh, ba, be;
+        internal InstallablePackage package;
+        private int state;
+        private InstallableElement current, ba, be;
         private IEnumerable<InstallableElement> ax, ay, bb, bc;
-        private IEnumerator<InstallableElement> aw, az, bd;
+        private IEnumerator<InstallableElement> parts, firstPartItems, laterPartItems;
     }
 }

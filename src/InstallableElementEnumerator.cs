@@ -10,16 +10,16 @@ namespace downloader {
 
         object IEnumerator.Current
         {
-            get { return bh; }
+            get { return current; }
         }
 
         public IEnumerator GetEnumerator()
         {
             // Before the first MoveNext this instance is handed out itself; after that a fresh
-            // enumerator over the same bf starts over.
-            if (bg == 0) return this;
+            // enumerator over the same package starts over.
+            if (state == 0) return this;
             var Result = new InstallableElementEnumerator();
-            Result.bf = bf;
+            Result.package = package;
             return Result;
         }
 
@@ -31,54 +31,54 @@ namespace downloader {
 
         public bool MoveNext()
         {
-            // State bg: 0 means not started, 1 means yielding from the first part's items, 2 means
+            // State: 0 means not started, 1 means yielding from the first part's items, 2 means
             // yielding from a later part's items.
-            if (bg == 0)
+            if (state == 0)
             {
-                Directory.CreateDirectory(bf.to);
-                aw = bf.Elements.GetEnumerator();
-                if (!aw.MoveNext())
+                Directory.CreateDirectory(package.to);
+                parts = package.Elements.GetEnumerator();
+                if (!parts.MoveNext())
                 {
-                    downloader.pst_done += bf.pst;
+                    downloader.pst_done += package.pst;
                     // With no parts, the package's follow-up step is chained onto
                     // downloader.pst_done and the sequence is empty.
                     return false;
                 }
-                ax = aw.Current.Install();
+                ax = parts.Current.Install();
                 ay = ax;
-                az = ay.GetEnumerator();
+                firstPartItems = ay.GetEnumerator();
             }
 
-            if (bg == 0 || bg == 1)
+            if (state == 0 || state == 1)
             {
-                if (az.MoveNext())
+                if (firstPartItems.MoveNext())
                 {
-                    ba = az.Current;
-                    bh = ba;
-                    bg = 1;
+                    ba = firstPartItems.Current;
+                    current = ba;
+                    state = 1;
                     return true;
                 }
             }
-            else if (bd.MoveNext())
+            else if (laterPartItems.MoveNext())
             {
-                be = bd.Current;
-                bh = be;
-                bg = 2;
+                be = laterPartItems.Current;
+                current = be;
+                state = 2;
                 return true;
             }
 
             // Parts whose Install yields nothing are skipped, so false comes only after every
             // remaining part is installed.
-            while (aw.MoveNext())
+            while (parts.MoveNext())
             {
-                bb = aw.Current.Install();
+                bb = parts.Current.Install();
                 bc = bb;
-                bd = bc.GetEnumerator();
-                if (bd.MoveNext())
+                laterPartItems = bc.GetEnumerator();
+                if (laterPartItems.MoveNext())
                 {
-                    be = bd.Current;
-                    bh = be;
-                    bg = 2;
+                    be = laterPartItems.Current;
+                    current = be;
+                    state = 2;
                     return true;
                 }
             }
@@ -87,14 +87,14 @@ namespace downloader {
 
         public InstallableElement Current
         {
-            get { return bh; }
+            get { return current; }
         }
 
         IEnumerator<InstallableElement> IEnumerable<InstallableElement>.GetEnumerator()
         {
-            if (bg == 0) return this;
+            if (state == 0) return this;
             var kil = new InstallableElementEnumerator();
-            kil.bf = bf;
+            kil.package = package;
             return kil;
         }
 

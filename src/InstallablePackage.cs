@@ -11,7 +11,7 @@ namespace downloader {
         public override IEnumerable<InstallableElement> Install()
         {
             var Result = new InstallableElementEnumerator();
-            Result.bf = this;
+            Result.package = this;
             return Result;
         }
     }
