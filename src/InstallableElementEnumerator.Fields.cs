@@ -5,8 +5,7 @@ namespace downloader {
     {
         internal InstallablePackage package;
         private int state;
-        private InstallableElement current, ba, be;
-        private IEnumerable<InstallableElement> ax, ay, bb, bc;
+        private InstallableElement current;
         private IEnumerator<InstallableElement> parts, firstPartItems, laterPartItems;
     }
 }

@@ -44,25 +44,21 @@ namespace downloader {
                     // downloader.pst_done and the sequence is empty.
                     return false;
                 }
-                ax = parts.Current.Install();
-                ay = ax;
-                firstPartItems = ay.GetEnumerator();
+                firstPartItems = parts.Current.Install().GetEnumerator();
             }
 
             if (state == 0 || state == 1)
             {
                 if (firstPartItems.MoveNext())
                 {
-                    ba = firstPartItems.Current;
-                    current = ba;
+                    current = firstPartItems.Current;
                     state = 1;
                     return true;
                 }
             }
             else if (laterPartItems.MoveNext())
             {
-                be = laterPartItems.Current;
-                current = be;
+                current = laterPartItems.Current;
                 state = 2;
                 return true;
             }
@@ -71,13 +67,10 @@ namespace downloader {
             // remaining part is installed.
             while (parts.MoveNext())
             {
-                bb = parts.Current.Install();
-                bc = bb;
-                laterPartItems = bc.GetEnumerator();
+                laterPartItems = parts.Current.Install().GetEnumerator();
                 if (laterPartItems.MoveNext())
                 {
-                    be = laterPartItems.Current;
-                    current = be;
+                    current = laterPartItems.Current;
                     state = 2;
                     return true;
                 }
