@@ -18,9 +18,9 @@ namespace downloader {
             // Before the first MoveNext this instance is handed out itself; after that a fresh
             // enumerator over the same package starts over.
             if (state == 0) return this;
-            var Result = new InstallableElementEnumerator();
-            Result.package = package;
-            return Result;
+            var enumerator = new InstallableElementEnumerator();
+            enumerator.package = package;
+            return enumerator;
         }
 
         /// <summary>
@@ -86,9 +86,9 @@ namespace downloader {
         IEnumerator<InstallableElement> IEnumerable<InstallableElement>.GetEnumerator()
         {
             if (state == 0) return this;
-            var kil = new InstallableElementEnumerator();
-            kil.package = package;
-            return kil;
+            var enumerator = new InstallableElementEnumerator();
+            enumerator.package = package;
+            return enumerator;
         }
 
         public void Dispose()

@@ -10,9 +10,9 @@ namespace downloader {
 
         public override IEnumerable<InstallableElement> Install()
         {
-            var Result = new InstallableElementEnumerator();
-            Result.package = this;
-            return Result;
+            var enumerator = new InstallableElementEnumerator();
+            enumerator.package = this;
+            return enumerator;
         }
     }
 }
